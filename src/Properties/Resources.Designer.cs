@@ -1,0 +1,43 @@
+using System.ComponentModel;
+using System.Globalization;
+using System.Resources;
+
+namespace de.ZentaVia.DemoViewer.Properties
+{
+	internal class Resources
+	{
+		private static ResourceManager _resMgr;
+		private static CultureInfo _resCulture;
+
+		internal Resources()
+		{
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public static ResourceManager ResourceManager
+		{
+			get
+			{
+				if (_resMgr == null)
+				{
+					ResourceManager mgr = new ResourceManager("de.ZentaVia.DemoViewer.Properties.Resources", typeof(Resources).Assembly);
+					_resMgr = mgr;
+				}
+				return _resMgr;
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public static CultureInfo Culture
+		{
+			get
+			{
+				return _resCulture;
+			}
+			set
+			{
+				_resCulture = value;
+			}
+		}
+	}
+}
