@@ -35,8 +35,6 @@ namespace de.ZentaVia.DemoViewer
 					if (attr is DemoAttribute)
 					{
 						DemoClasses.Add(type.Name, type.FullName);
-						// Counting calls GetMethods, which already runs every [AutoRun] method
-						// once during the scan.
 						sampleCount = sampleCount + CountMethods(type.Name);
 						classes.Add(type.Name);
 					}
@@ -66,8 +64,8 @@ namespace de.ZentaVia.DemoViewer
 					// Methoden mit [AutoRun] sofort starten
 					if (attr is AutoRun)
 					{
-						// Runs during listing, so a class loaded by the form runs its [AutoRun]
-						// methods twice: once while counting and once while filling the tree.
+						// Runs during listing, once when the form fills the tree; counting does
+						// not list.
 						InvokeSample(sampleName, method.Name);
 					}
 				}
@@ -77,7 +75,8 @@ namespace de.ZentaVia.DemoViewer
 
 		public static long CountMethods(string typeName)
 		{
-			return GetMethods(typeName).Count;
+			Type type = Viewer.Assembly.GetType(DemoClasses[typeName] as string, true, true);
+			return type.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public).Length;
 		}
 
 		public static void InvokeSample(string sampleName, string methodName)
