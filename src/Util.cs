@@ -24,9 +24,8 @@ namespace de.ZentaVia.DemoViewer
 			{
 				for (int i = 0; i < reader.FieldCount; i++)
 				{
-					// The separator test checks the whole string, so after the first row each row
-					// begins with ";": two rows of a,b give "a;b\n;c;d\n".
-					s = s + (s == "" ? "" : ";") + reader.GetValue(i);
+					// Fields are separated within a row: two rows of a,b give "a;b\nc;d\n".
+					s = s + (i == 0 ? "" : ";") + reader.GetValue(i);
 				}
 				s += "\n";
 			}
