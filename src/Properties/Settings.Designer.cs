@@ -21,16 +21,16 @@ namespace de.ZentaVia.DemoViewer.Properties
 				if (m_Value == null)
 				{
 					Monitor.Enter(m_SyncObject);
-					if (m_Value == null)
+					try
 					{
-						try
+						if (m_Value == null)
 						{
 							m_Value = new Settings();
 						}
-						finally
-						{
-							Monitor.Exit(m_SyncObject);
-						}
+					}
+					finally
+					{
+						Monitor.Exit(m_SyncObject);
 					}
 				}
 				return m_Value;
