@@ -9,8 +9,8 @@ namespace de.ZentaVia.DemoViewer
 	public class DemoAttribute : Attribute
 	{
 		/// <summary>
-		/// Read only at construction by the named-argument constructor; the loader shown never
-		/// checks it, so it has no effect on which samples run.
+		/// Set by [Demo(true)] or [Demo(AutoRun = true)]; the loader never checks it, so it has no
+		/// effect on which samples run.
 		/// </summary>
 		public bool AutoRun = false;
 
@@ -39,7 +39,7 @@ namespace de.ZentaVia.DemoViewer
 	}
 
 	/// <summary>
-	/// Marker only; nothing shown reads it.
+	/// Marker only; the viewer never reads it.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
 	public class FCL2 : Attribute

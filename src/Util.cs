@@ -41,7 +41,7 @@ namespace de.ZentaVia.DemoViewer
 			{
 				for (int i = 0; i < reader.FieldCount; i++)
 				{
-					// Same rule here: every field after the very first starts on a new line.
+					// Every field after the reader's very first starts on a new line.
 					s = s + (s == "" ? "" : "\n") + "Spalte: " + reader.GetName(i) + "\t = " + reader.GetValue(i);
 				}
 				s += "\n";
