@@ -34,7 +34,7 @@ namespace de.ZentaVia.DemoViewer
 			counter++;
 			// Three digits with padding: the 7th line becomes "007" plus a tab; from 1000 on the
 			// width grows.
-			return string.Concat(counter.ToString("000"), '\t'.ToString(), s);
+			return string.Concat(counter.ToString("000"), "\t", s);
 		}
 
 		public static void Print(string s)
