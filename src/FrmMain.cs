@@ -220,8 +220,7 @@ namespace de.ZentaVia.DemoViewer
 
 			foreach (object item in cbxFont.Items)
 			{
-				// A cast to string holds because the list is filled with family names just above.
-				if (((string)item).Equals("Arial"))
+				if (item.Equals("Arial"))
 				{
 					cbxFont.SelectedItem = item;
 					break;
