@@ -1,6 +1,5 @@
 using System.Configuration;
 using System.Diagnostics;
-using System.Threading;
 
 namespace de.ZentaVia.DemoViewer.Properties
 {
@@ -20,17 +19,12 @@ namespace de.ZentaVia.DemoViewer.Properties
 			{
 				if (m_Value == null)
 				{
-					Monitor.Enter(m_SyncObject);
-					try
+					lock (m_SyncObject)
 					{
 						if (m_Value == null)
 						{
 							m_Value = new Settings();
 						}
-					}
-					finally
-					{
-						Monitor.Exit(m_SyncObject);
 					}
 				}
 				return m_Value;
